@@ -5,6 +5,7 @@ using Clients.PayMe.Enums;
 using Clients.PayMe.Interfaces;
 using Clients.PayMe.Models;
 using LazyCache;
+using RestSharp;
 using Serilog;
 
 namespace Clients.PayMe.Clients
