@@ -1,5 +1,7 @@
 using System;
+using System.IO;
 using System.Linq;
+using System.Xml.Serialization;
 using Clients.PayMe.Extensions;
 using Clients.PayMe.Models;
 using RestSharp;
@@ -9,6 +11,17 @@ namespace Tests
 {
     public class PayMeExtensionsTests
     {
+        [Fact]
+        public void XAuthJoinsIdAndPasswordOfConfigLoadedFromXml()
+        {
+            const string xml = "<PayMeConfig><Server>https://checkout.test</Server><CashRegisterId>cash-1</CashRegisterId>"
+                + "<CashRegisterPassword>secret</CashRegisterPassword></PayMeConfig>";
+            var config = (PayMeConfig)new XmlSerializer(typeof(PayMeConfig)).Deserialize(new StringReader(xml));
+
+            Assert.Equal("cash-1:secret", config.GetXAuthValue());
+            Assert.Throws<ArgumentNullException>(() => ((PayMeConfig)null).GetXAuthValue());
+        }
+
         [Fact]
         public void PayLinkIsServerSchemeAndAuthorityWithReceiptId()
         {
