@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Globalization;
 using System.IO;
 using Clients.PayMe.Clients;
 using Clients.PayMe.Extensions;
@@ -27,7 +28,7 @@ namespace Example
             {
                 Items = new List<ReceiptItem> { new ReceiptItem { Title = "Order " + args[0], Count = 1 } }
             };
-            var receipt = Print("create", client.CreateReceipt(args[0], decimal.Parse(args[1]), detail)).Data?.Result?.Receipt;
+            var receipt = Print("create", client.CreateReceipt(args[0], decimal.Parse(args[1], CultureInfo.InvariantCulture), detail)).Data?.Result?.Receipt;
             if (receipt == null)
             {
                 return;
