@@ -26,14 +26,14 @@ namespace Clients.PayMe.Clients
         /// <summary>
         /// Creates a receipt with all account ids set to orderId; amount is in whole units.
         /// </summary>
-        public RestSharp.RestResponse<PayMeResponce> CreateReceipt(string orderId, decimal amount,
+        public RestResponse<PayMeResponce> CreateReceipt(string orderId, decimal amount,
             ReceiptDetail detail)
         {
             try
             {
                 // Every receipts method shares the single POST endpoint, and the method name goes
                 // in the body.
-                var request = new RestSharp.RestRequest { Resource = UriPathApi, Method = RestSharp.Method.Post };
+                var request = new RestRequest { Resource = UriPathApi, Method = Method.Post };
 
                 // The same id goes into order, loan and payment fields, so one value serves both
                 // order and loan receipts.
@@ -63,7 +63,7 @@ namespace Clients.PayMe.Clients
             {
                 Logger.Error(e, e.Message);
 
-                return new RestSharp.RestResponse<PayMeResponce>
+                return new RestResponse<PayMeResponce>
                 {
                     StatusCode = default, ErrorException = e,
                     ErrorMessage = e.Message
@@ -74,11 +74,11 @@ namespace Clients.PayMe.Clients
         /// <summary>
         /// Sends the invoice SMS for an existing receipt to the given phone.
         /// </summary>
-        public RestSharp.RestResponse<PayMeResponce> SendSmsInvoice(string receiptId, string phone)
+        public RestResponse<PayMeResponce> SendSmsInvoice(string receiptId, string phone)
         {
             try
             {
-                var request = new RestSharp.RestRequest { Resource = UriPathApi, Method = RestSharp.Method.Post };
+                var request = new RestRequest { Resource = UriPathApi, Method = Method.Post };
                 var body = new BodyBuilder()
                     .SetMethod(ReceiptsMethod.Send)
                     .SetParams(new BodyParams
@@ -97,7 +97,7 @@ namespace Clients.PayMe.Clients
             {
                 Logger.Error(e, e.Message);
 
-                return new RestSharp.RestResponse<PayMeResponce>
+                return new RestResponse<PayMeResponce>
                 {
                     StatusCode = default, ErrorException = e,
                     ErrorMessage = e.Message
@@ -108,11 +108,11 @@ namespace Clients.PayMe.Clients
         /// <summary>
         /// Cancels a receipt by id.
         /// </summary>
-        public RestSharp.RestResponse<PayMeResponce> CancelReceipt(string receiptId)
+        public RestResponse<PayMeResponce> CancelReceipt(string receiptId)
         {
             try
             {
-                var request = new RestSharp.RestRequest { Resource = UriPathApi, Method = RestSharp.Method.Post };
+                var request = new RestRequest { Resource = UriPathApi, Method = Method.Post };
                 var body = new BodyBuilder()
                     .SetMethod(ReceiptsMethod.Cancel)
                     .SetParams(new BodyParams
@@ -130,7 +130,7 @@ namespace Clients.PayMe.Clients
             {
                 Logger.Error(e, e.Message);
 
-                return new RestSharp.RestResponse<PayMeResponce>
+                return new RestResponse<PayMeResponce>
                 {
                     StatusCode = default, ErrorException = e,
                     ErrorMessage = e.Message
@@ -141,7 +141,7 @@ namespace Clients.PayMe.Clients
         /// <summary>
         /// Asks for the receipt state; the result carries State rather than a receipt.
         /// </summary>
-        public RestSharp.RestResponse<PayMeResponce> CheckReceipt(string receiptId)
+        public RestResponse<PayMeResponce> CheckReceipt(string receiptId)
         {
             try
             {
@@ -151,7 +151,7 @@ namespace Clients.PayMe.Clients
                     throw new ArgumentNullException(nameof(receiptId));
                 }
 
-                var request = new RestSharp.RestRequest { Resource = UriPathApi, Method = RestSharp.Method.Post };
+                var request = new RestRequest { Resource = UriPathApi, Method = Method.Post };
                 var body = new BodyBuilder()
                     .SetMethod(ReceiptsMethod.Check)
                     .SetParams(new BodyParams
@@ -169,7 +169,7 @@ namespace Clients.PayMe.Clients
             {
                 Logger.Error(e, e.Message);
 
-                return new RestSharp.RestResponse<PayMeResponce>
+                return new RestResponse<PayMeResponce>
                 {
                     StatusCode = default, ErrorException = e,
                     ErrorMessage = e.Message
@@ -180,11 +180,11 @@ namespace Clients.PayMe.Clients
         /// <summary>
         /// Fetches the full receipt; a null id is not checked and is sent as null.
         /// </summary>
-        public RestSharp.RestResponse<PayMeResponce> GetReceipt(string receiptId)
+        public RestResponse<PayMeResponce> GetReceipt(string receiptId)
         {
             try
             {
-                var request = new RestSharp.RestRequest { Resource = UriPathApi, Method = RestSharp.Method.Post };
+                var request = new RestRequest { Resource = UriPathApi, Method = Method.Post };
                 var body = new BodyBuilder()
                     .SetMethod(ReceiptsMethod.Get)
                     .SetParams(new BodyParams
@@ -202,7 +202,7 @@ namespace Clients.PayMe.Clients
             {
                 Logger.Error(e, e.Message);
 
-                return new RestSharp.RestResponse<PayMeResponce>
+                return new RestResponse<PayMeResponce>
                 {
                     StatusCode = default, ErrorException = e,
                     ErrorMessage = e.Message
