@@ -55,9 +55,7 @@ namespace Clients.PayMe.Clients
                 request.AddJsonBody(body);
 
                 // Up to three attempts; a retried create could make more than one receipt.
-                var response = RestClient.SafeExecute<PayMeResponce>(request, Logger, 3);
-
-                return response;
+                return RestClient.SafeExecute<PayMeResponce>(request, Logger, 3);
             }
             catch (Exception e)
             {
@@ -89,9 +87,7 @@ namespace Clients.PayMe.Clients
                     .GetBody();
                 request.AddJsonBody(body);
                 // Three attempts, so the customer may get more than one SMS.
-                var response = RestClient.SafeExecute<PayMeResponce>(request, Logger, 3);
-
-                return response;
+                return RestClient.SafeExecute<PayMeResponce>(request, Logger, 3);
             }
             catch (Exception e)
             {
@@ -122,9 +118,7 @@ namespace Clients.PayMe.Clients
                     .GetBody();
                 request.AddJsonBody(body);
                 // Only two attempts for cancel, fewer than for create and send.
-                var response = RestClient.SafeExecute<PayMeResponce>(request, Logger, 2);
-
-                return response;
+                return RestClient.SafeExecute<PayMeResponce>(request, Logger, 2);
             }
             catch (Exception e)
             {
@@ -161,9 +155,7 @@ namespace Clients.PayMe.Clients
                     .GetBody();
                 request.AddJsonBody(body);
                 // Single attempt with no retry, unlike create, send and cancel.
-                var response = RestClient.Execute<PayMeResponce>(request, Logger);
-
-                return response;
+                return RestClient.Execute<PayMeResponce>(request, Logger);
             }
             catch (Exception e)
             {
@@ -194,9 +186,7 @@ namespace Clients.PayMe.Clients
                     .GetBody();
                 request.AddJsonBody(body);
                 // Single attempt with no retry.
-                var response = RestClient.Execute<PayMeResponce>(request, Logger);
-
-                return response;
+                return RestClient.Execute<PayMeResponce>(request, Logger);
             }
             catch (Exception e)
             {
